@@ -71,12 +71,9 @@ namespace AIFinalLogFormatter
                                 data = reader["Repetitions"];
                                 if (data != null)
                                     runData.repetitions = Int32.Parse(data);
-                                data = reader["acquiredBerries"];
+                                data = reader["totalBerries"];
                                 if (data != null)
                                     runData.totalBerries = Int32.Parse(data);
-                                // The same "acquiredBerries" attribute feeds both this field and
-                                // totalBerries above, so the two summary columns always hold the
-                                // same number for a run.
                                 data = reader["acquiredBerries"];
                                 if (data != null)
                                     runData.berriesAcquired = Int32.Parse(data);
@@ -96,10 +93,8 @@ namespace AIFinalLogFormatter
                                 if (data != null)
                                     runData.learningRate = Double.Parse(data);
                                 data = reader["explorationRate"];
-                                // The exploration rate is parsed as an integer, so a value such as
-                                // "0.5" throws here even though learningRate accepts decimals.
                                 if (data != null)
-                                    runData.explorationRate = Int32.Parse(data);
+                                    runData.explorationRate = Double.Parse(data);
                                 data = reader["redGhostAI"];
                                 if (data != null)
                                     runData.redGhostAI = data;
@@ -145,7 +140,7 @@ namespace AIFinalLogFormatter
         public string redGhostAI;
         public string blueGhostAI;
         public double learningRate;
-        public int explorationRate;
+        public double explorationRate;
         public string endReason;
         public string deterministic;
         public string visible;

@@ -21,7 +21,7 @@ namespace AIFinalLogFormatter.Tests
         public void OutputSummaryWritesOneRowPerLogInEachFirstLevelSubfolder()
         {
             string basePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            string fullLog = "<Log><GameRun Board=\"maze1\" run=\"3\" finish=\"win\" reason=\"allBerries\" deterministic=\"true\" visible=\"false\" ghostKills=\"2\" Set=\"4\" Repetitions=\"5\" acquiredBerries=\"30\" finalScore=\"900\" ghostTouches=\"1\" pitFalls=\"6\" playerAI=\"QLearn\" learningRate=\"0.25\" explorationRate=\"7\" redGhostAI=\"Chase\" blueGhostAI=\"Random\" stepsTaken=\"120\" wallCollisions=\"8\"/></Log>";
+            string fullLog = "<Log><GameRun Board=\"maze1\" run=\"3\" finish=\"win\" reason=\"allBerries\" deterministic=\"true\" visible=\"false\" ghostKills=\"2\" Set=\"4\" Repetitions=\"5\" totalBerries=\"40\" acquiredBerries=\"30\" finalScore=\"900\" ghostTouches=\"1\" pitFalls=\"6\" playerAI=\"QLearn\" learningRate=\"0.25\" explorationRate=\"0.5\" redGhostAI=\"Chase\" blueGhostAI=\"Random\" stepsTaken=\"120\" wallCollisions=\"8\"/></Log>";
             Directory.CreateDirectory(Path.Combine(basePath, "a", "deeper"));
             Directory.CreateDirectory(Path.Combine(basePath, "b"));
             File.WriteAllText(Path.Combine(basePath, "a", "full.xml"), fullLog);
@@ -57,7 +57,7 @@ namespace AIFinalLogFormatter.Tests
             Assert.Equal(new[]
             {
                 "\t0\t\t0\t0\t\t\t\t\t0\t0\t0\t0\t0\t\t0\t0\t\t\t0\t0",
-                "maze1\t3\twin\t4\t5\tallBerries\ttrue\tfalse\t2\t30\t30\t900\t1\t6\tQLearn\t0.25\t7\tChase\tRandom\t120\t8",
+                "maze1\t3\twin\t4\t5\tallBerries\ttrue\tfalse\t2\t40\t30\t900\t1\t6\tQLearn\t0.25\t0.5\tChase\tRandom\t120\t8",
                 "maze2\t2\tlose\t0\t0\t\t\t\t\t0\t0\t50\t0\t0\t\t0\t0\t\t\t0\t0",
             }, rows);
         }
