@@ -23,99 +23,105 @@ namespace AIFinalLogFormatter
             // rows are matched to headers by position only.
             outFile.WriteLine("Board\tRun\tFinish\tSets\tRepetitions\tEnd Reason\tDeterministic\tVisible\tGhost Kills\tTotal Berries\tBerrie Acquired\tFinal Score\tTouches\tFalls\tPlayer AI\tLearning Rate\tExploration Rate\tRed AI\tBlue AI\tTotal Steps\tWall Collisions");
 
-            foreach (string dir in System.IO.Directory.EnumerateDirectories(this.pathText.Text))
+            try
             {
-                // Only files directly inside each first-level subfolder are read; files in the
-                // base folder itself and in deeper folders are skipped, and every file found is
-                // treated as XML.
-                foreach (string file in System.IO.Directory.EnumerateFiles(dir))
+                foreach (string dir in System.IO.Directory.EnumerateDirectories(this.pathText.Text))
                 {
-                    RunLog runData = new RunLog();
-                    using (System.IO.StreamReader xmlFile = new System.IO.StreamReader(file))
+                    // Only files directly inside each first-level subfolder are read; files in the
+                    // base folder itself and in deeper folders are skipped, and every file found is
+                    // treated as XML.
+                    foreach (string file in System.IO.Directory.EnumerateFiles(dir))
                     {
-                        XmlReader reader = XmlReader.Create(xmlFile);
-                        while (reader.Read())
+                        RunLog runData = new RunLog();
+                        using (System.IO.StreamReader xmlFile = new System.IO.StreamReader(file))
                         {
-                            // Every element named GameRun is read, and each one overwrites only
-                            // the attributes it carries, so when a log has several such elements
-                            // the last value seen for each attribute wins and attributes missing
-                            // from later elements keep earlier values.
-                            if (reader.Name == "GameRun")
+                            XmlReader reader = XmlReader.Create(xmlFile);
+                            while (reader.Read())
                             {
-                                string data = reader["Board"];
+                                // Every element named GameRun is read, and each one overwrites only
+                                // the attributes it carries, so when a log has several such elements
+                                // the last value seen for each attribute wins and attributes missing
+                                // from later elements keep earlier values.
+                                if (reader.Name == "GameRun")
+                                {
+                                    string data = reader["Board"];
 
-                                //data reader- checks if attribute is in log entry
-                                if (data != null)
-                                    runData.boardName = data;
-                                data = reader["run"];
-                                if (data != null)
-                                    runData.runCount = Int32.Parse(data);
-                                data = reader["finish"];
-                                if (data != null)
-                                    runData.finishStatus = data;
-                                data = reader["reason"];
-                                if (data != null)
-                                    runData.endReason = data;
-                                data = reader["deterministic"];
-                                if (data != null)
-                                    runData.deterministic = data;
-                                data = reader["visible"];
-                                if (data != null)
-                                    runData.visible = data;
-                                data = reader["ghostKills"];
-                                if (data != null)
-                                    runData.ghostKills = data;
-                                data = reader["Set"];
-                                if (data != null)
-                                    runData.sets = Int32.Parse(data);
-                                data = reader["Repetitions"];
-                                if (data != null)
-                                    runData.repetitions = Int32.Parse(data);
-                                data = reader["totalBerries"];
-                                if (data != null)
-                                    runData.totalBerries = Int32.Parse(data);
-                                data = reader["acquiredBerries"];
-                                if (data != null)
-                                    runData.berriesAcquired = Int32.Parse(data);
-                                data = reader["finalScore"];
-                                if (data != null)
-                                    runData.finalScore = Int32.Parse(data);
-                                data = reader["ghostTouches"];
-                                if (data != null)
-                                    runData.ghostTouches = Int32.Parse(data);
-                                data = reader["pitFalls"];
-                                if (data != null)
-                                    runData.pitFalls = Int32.Parse(data);
-                                data = reader["playerAI"];
-                                if (data != null)
-                                    runData.playerAI = data;
-                                data = reader["learningRate"];
-                                if (data != null)
-                                    runData.learningRate = Double.Parse(data);
-                                data = reader["explorationRate"];
-                                if (data != null)
-                                    runData.explorationRate = Double.Parse(data);
-                                data = reader["redGhostAI"];
-                                if (data != null)
-                                    runData.redGhostAI = data;
-                                data = reader["blueGhostAI"];
-                                if (data != null)
-                                    runData.blueGhostAI = data;
-                                data = reader["stepsTaken"];
-                                if (data != null)
-                                    runData.stepsTaken = Int32.Parse(data);
-                                data = reader["wallCollisions"];
-                                if (data != null)
-                                    runData.wallCollisions = Int32.Parse(data);
+                                    //data reader- checks if attribute is in log entry
+                                    if (data != null)
+                                        runData.boardName = data;
+                                    data = reader["run"];
+                                    if (data != null)
+                                        runData.runCount = Int32.Parse(data);
+                                    data = reader["finish"];
+                                    if (data != null)
+                                        runData.finishStatus = data;
+                                    data = reader["reason"];
+                                    if (data != null)
+                                        runData.endReason = data;
+                                    data = reader["deterministic"];
+                                    if (data != null)
+                                        runData.deterministic = data;
+                                    data = reader["visible"];
+                                    if (data != null)
+                                        runData.visible = data;
+                                    data = reader["ghostKills"];
+                                    if (data != null)
+                                        runData.ghostKills = data;
+                                    data = reader["Set"];
+                                    if (data != null)
+                                        runData.sets = Int32.Parse(data);
+                                    data = reader["Repetitions"];
+                                    if (data != null)
+                                        runData.repetitions = Int32.Parse(data);
+                                    data = reader["totalBerries"];
+                                    if (data != null)
+                                        runData.totalBerries = Int32.Parse(data);
+                                    data = reader["acquiredBerries"];
+                                    if (data != null)
+                                        runData.berriesAcquired = Int32.Parse(data);
+                                    data = reader["finalScore"];
+                                    if (data != null)
+                                        runData.finalScore = Int32.Parse(data);
+                                    data = reader["ghostTouches"];
+                                    if (data != null)
+                                        runData.ghostTouches = Int32.Parse(data);
+                                    data = reader["pitFalls"];
+                                    if (data != null)
+                                        runData.pitFalls = Int32.Parse(data);
+                                    data = reader["playerAI"];
+                                    if (data != null)
+                                        runData.playerAI = data;
+                                    data = reader["learningRate"];
+                                    if (data != null)
+                                        runData.learningRate = Double.Parse(data, System.Globalization.CultureInfo.InvariantCulture);
+                                    data = reader["explorationRate"];
+                                    if (data != null)
+                                        runData.explorationRate = Double.Parse(data, System.Globalization.CultureInfo.InvariantCulture);
+                                    data = reader["redGhostAI"];
+                                    if (data != null)
+                                        runData.redGhostAI = data;
+                                    data = reader["blueGhostAI"];
+                                    if (data != null)
+                                        runData.blueGhostAI = data;
+                                    data = reader["stepsTaken"];
+                                    if (data != null)
+                                        runData.stepsTaken = Int32.Parse(data);
+                                    data = reader["wallCollisions"];
+                                    if (data != null)
+                                        runData.wallCollisions = Int32.Parse(data);
+                                }
                             }
                         }
+                        // One line is written per file even when it has no GameRun element, giving a
+                        // row of empty strings and zeros.
+                        outFile.WriteLine(runData.buildEntry());
                     }
-                    // One line is written per file even when it has no GameRun element, giving a
-                    // row of empty strings and zeros.
-                    outFile.WriteLine(runData.buildEntry());
                 }
             }
-            outFile.Close();
+            finally
+            {
+                outFile.Close();
+            }
             MessageBox.Show("Complete");
         }
 
